@@ -28,7 +28,7 @@ public class bolitaTrigger : MonoBehaviour
             Debug.Log(collisionInfo);
             gameObject.SetActive(false);
             reputo = false;
-            controlador.SendMessage("sumBolita");
+            controlador.SendMessage("toco");
         }
     }
 }

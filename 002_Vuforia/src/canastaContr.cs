@@ -4,7 +4,7 @@ public class canastaContr : MonoBehaviour
 {
     public Animator canastaAnim;
     public bool listo;
-    public ginoController paginaIda;
+    public ControlHuevos paginaIda;
     private AudioSource[] allAudioSources;
     public AudioClip sound;  // drag the sound file
 

@@ -13,7 +13,7 @@ public class contador : MonoBehaviour
     {
         // Sends stop at max; for example, max 3 from current 0 gives three sends.
         if (current < max) { 
-        gameObject.SendMessageUpwards("sumandPlay");
+        gameObject.SendMessageUpwards("suma");
         current++;
         }
     }

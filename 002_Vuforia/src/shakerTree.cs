@@ -40,12 +40,12 @@ public class shakerTree : MonoBehaviour {
 			deltaAcceleration = acceleration - lowPassValue;
 			
 			// agito stays true after firing, so no further shake is reported until it is cleared
-			// elsewhere. A sumandPlay receiver must exist on this object.
+			// elsewhere. A suma receiver must exist on this object.
 			if (!tree.GetBool ("agito") && deltaAcceleration.sqrMagnitude >= shakeDetectionThreshold) {
 				Debug.Log ("Shake event detected at time " + Time.time);
 
 				tree.SetBool ("agito", true);
-				gameObject.SendMessage("sumandPlay");
+				gameObject.SendMessage("suma");
 			}
 		}
 		

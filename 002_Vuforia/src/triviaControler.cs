@@ -85,6 +85,10 @@ public class triviaControler : MonoBehaviour {
 				randAssign(respuesta);
 				buleano=repetidos();
 			}
+			preguntaTxt.text=dig1 + " x " + dig2;
+			boton1.SetNumber(opt1);
+			boton2.SetNumber(opt2);
+			boton3.SetNumber(opt3);
 			break;
 		}
 

@@ -293,5 +293,10 @@ namespace Vuforia
 		{
 			return partactual;
 		}
+
+		public void setActual(int num)
+		{
+			partactual = num;
+		}
 	}
 }

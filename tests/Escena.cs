@@ -1,0 +1,77 @@
+using System.Collections.Generic;
+using UnityEngine;
+using Vuforia;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Builds the objects as a scene holds them and plays the host's part through the stand-ins;
+/// every test starts from an empty scene.
+/// </summary>
+public class Escena
+{
+	public Escena()
+	{
+		Host.Reset();
+	}
+
+	protected static GameObject Objeto(string name, GameObject padre = null, bool activo = true)
+	{
+		GameObject go = new GameObject(name);
+		if (padre != null)
+			go.transform.SetParent(padre.transform);
+		go.SetActive(activo);
+		return go;
+	}
+
+	protected static AudioClip Clip(string name, float seconds)
+	{
+		return AudioClip.Create(name, (int)(44100 * seconds), 1, 44100, false);
+	}
+
+	/// <summary>The clips that play now.</summary>
+	protected static List<string> Sonando()
+	{
+		List<string> clips = new List<string>();
+		foreach (AudioSource s in Object.FindObjectsOfType(typeof(AudioSource)) as AudioSource[])
+			if (s.isPlaying)
+				clips.Add(s.clip.name);
+		return clips;
+	}
+
+	/// <summary>Page "4" with its three stages, and "panel123" with Control123, its markers and buttons.</summary>
+	protected static setActive2 Pagina(AudioClip narracion = null)
+	{
+		GameObject page = Objeto("4");
+		GameObject panel = Objeto("panel123");
+		Control123 control = panel.AddComponent<Control123>();
+		control.dosAct = Objeto("dosAct", panel);
+		control.tresAct = Objeto("tresAct", panel);
+		control.unoSel = Objeto("unoSel", panel);
+		control.dosSel = Objeto("dosSel", panel);
+		control.tresSel = Objeto("tresSel", panel);
+		page.AddComponent<TrackableBehaviour>();
+		if (narracion != null)
+			page.AddComponent<AudioSource>().clip = narracion;
+		setActive2 pagina = page.AddComponent<setActive2>();
+		pagina.thisPage = 4;
+		pagina.primera = Objeto("primera", page, false);
+		pagina.segunda = Objeto("segunda", page, false);
+		pagina.tercera = Objeto("tercera", page, false);
+		pagina.primera.AddComponent<Renderer>();
+		pagina.primera.AddComponent<Collider>();
+		Host.Frame(0.1f);
+		return pagina;
+	}
+
+	protected static void Reporta(Component target, TrackableBehaviour.Status status)
+	{
+		target.GetComponent<TrackableBehaviour>().ReportStatus(status);
+	}
+
+	protected static Control123 Panel()
+	{
+		return GameObject.Find("panel123").GetComponent<Control123>();
+	}
+}

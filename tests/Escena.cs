@@ -74,4 +74,44 @@ public class Escena
 	{
 		return GameObject.Find("panel123").GetComponent<Control123>();
 	}
+
+	/// <summary>The album tagged "panel" with its banner tagged "great" and stickers, and the "listen" object.</summary>
+	protected static eltiquetas Album()
+	{
+		Objeto("listener").tag = "listen";
+		GameObject panel = Objeto("album");
+		panel.tag = "panel";
+		eltiquetas album = panel.AddComponent<eltiquetas>();
+		GameObject great = Objeto("great", panel);
+		great.tag = "great";
+		album.im1 = Objeto("im1", great);
+		album.im2 = Objeto("im2", great);
+		album.im3 = Objeto("im3", great);
+		album.im4 = Objeto("im4", great);
+		for (int i = 1; i <= 10; i++)
+			typeof(eltiquetas).GetField("l" + i).SetValue(album, Objeto("l" + i, panel, false));
+		Host.Frame(0.1f);
+		return album;
+	}
+
+	protected static GameObject Pegatina(eltiquetas album, int n)
+	{
+		return (GameObject)typeof(eltiquetas).GetField("l" + n).GetValue(album);
+	}
+
+	/// <summary>An image target with the handler T and a child that renders and collides.</summary>
+	protected static T Marcador<T>(string name) where T : Component
+	{
+		GameObject target = Objeto(name);
+		target.AddComponent<TrackableBehaviour>();
+		GameObject modelo = Objeto("modelo", target);
+		modelo.AddComponent<Renderer>();
+		modelo.AddComponent<Collider>();
+		return target.AddComponent<T>();
+	}
+
+	protected static bool Visible(Component target)
+	{
+		return target.GetComponentsInChildren<Renderer>(true)[0].enabled && target.GetComponentsInChildren<Collider>(true)[0].enabled;
+	}
 }

@@ -44,8 +44,8 @@ public class botonPanelSetActual : MonoBehaviour {
     public void sonarInstr(){
         AudioSource thisInfoAudio = this.gameObject.GetComponent<AudioSource>();
         StopAllAudio();
-        thisInfoAudio.Play();
         pagina.SendMessage("restart");
+        thisInfoAudio.Play();
     }
 
     /// <summary>

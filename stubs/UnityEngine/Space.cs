@@ -11,7 +11,10 @@ namespace UnityEngine
 		internal List<Transform> children = new List<Transform>();
 
 		public Vector3 localPosition { get; set; }
-		public Quaternion localRotation { get; set; } = Quaternion.identity;
+		Quaternion turn = Quaternion.identity;
+
+		/// <summary>Kept normalized, as Unity keeps it.</summary>
+		public Quaternion localRotation { get { return turn; } set { turn = Quaternion.Normalize(value); } }
 		public Vector3 localScale { get; set; } = new Vector3(1, 1, 1);
 
 		public Transform parent { get { return parentTransform; } set { SetParent(value); } }
@@ -220,7 +223,11 @@ namespace UnityEngine
 				wa = (float)(Math.Sin((1 - t) * angle) / sin);
 				wb = (float)(Math.Sin(t * angle) / sin);
 			}
-			Quaternion q = new Quaternion(a.x * wa + b.x * wb, a.y * wa + b.y * wb, a.z * wa + b.z * wb, a.w * wa + b.w * wb);
+			return Normalize(new Quaternion(a.x * wa + b.x * wb, a.y * wa + b.y * wb, a.z * wa + b.z * wb, a.w * wa + b.w * wb));
+		}
+
+		internal static Quaternion Normalize(Quaternion q)
+		{
 			float m = Mathf.Sqrt(Dot(q, q));
 			return new Quaternion(q.x / m, q.y / m, q.z / m, q.w / m);
 		}

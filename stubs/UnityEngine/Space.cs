@@ -129,7 +129,7 @@ namespace UnityEngine
 			return a + (b - a) * Mathf.Clamp01(t);
 		}
 
-		public static Vector3 Scale(Vector3 a, Vector3 b)
+		internal static Vector3 Scale(Vector3 a, Vector3 b)
 		{
 			return new Vector3(a.x * b.x, a.y * b.y, a.z * b.z);
 		}
@@ -197,7 +197,7 @@ namespace UnityEngine
 			return new Quaternion((f.x + r.z) / t, (f.y + u.z) / t, t / 4, (r.y - u.x) / t);
 		}
 
-		public static Quaternion Inverse(Quaternion q)
+		internal static Quaternion Inverse(Quaternion q)
 		{
 			return new Quaternion(-q.x, -q.y, -q.z, q.w);
 		}
@@ -303,10 +303,10 @@ namespace UnityEngine
 
 	public static class Mathf
 	{
-		public const float Deg2Rad = (float)(Math.PI / 180);
+		internal const float Deg2Rad = (float)(Math.PI / 180);
 
 		public static float Abs(float f) { return Math.Abs(f); }
-		public static float Sqrt(float f) { return (float)Math.Sqrt(f); }
+		internal static float Sqrt(float f) { return (float)Math.Sqrt(f); }
 		public static float Clamp01(float value) { return Math.Clamp(value, 0f, 1f); }
 	}
 

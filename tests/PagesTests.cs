@@ -9,10 +9,12 @@ public class PagesTests : Escena
 	{
 		setActive2 pagina = Pagina(Clip("narracion", 2));
 		pagina.uno = Objeto("uno", pagina.gameObject, false);
+		pagina.anim1 = pagina.gameObject.AddComponent<Animation>();
 		Control123 panel = Panel();
 		Reporta(pagina, TrackableBehaviour.Status.TRACKED);
 		Assert.True(pagina.primera.activeSelf && pagina.uno.activeSelf && panel.gameObject.activeSelf);
 		Assert.True(pagina.primera.GetComponent<Renderer>().enabled && pagina.primera.GetComponent<Collider>().enabled);
+		Assert.True(pagina.anim1.isPlaying);
 		Assert.Same(pagina.gameObject, panel.currentGOPage);
 		Assert.True(panel.unoSel.activeSelf);
 		Host.Run(2.1f, 0.1f);
@@ -21,7 +23,7 @@ public class PagesTests : Escena
 
 		Reporta(pagina, TrackableBehaviour.Status.NOT_FOUND);
 		Assert.False(pagina.segunda.activeSelf || pagina.uno.activeSelf || panel.gameObject.activeSelf);
-		Assert.False(pagina.primera.GetComponent<Renderer>().enabled);
+		Assert.False(pagina.primera.GetComponent<Renderer>().enabled || pagina.anim1.isPlaying);
 	}
 
 	[Fact]

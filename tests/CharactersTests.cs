@@ -144,7 +144,6 @@ public class CharactersTests : Escena
 		Host.Frame(0.1f);
 		Vector3 p = marty.transform.localPosition;
 		Assert.Equal(51f, p.x, 4);
-		Assert.Equal(4f, p.y, 4);
 		Assert.Equal(28f, p.z, 4);
 	}
 

@@ -17,6 +17,7 @@ public class PagesTests : Escena
 		Assert.True(pagina.anim1.isPlaying);
 		Assert.Same(pagina.gameObject, panel.currentGOPage);
 		Assert.True(panel.unoSel.activeSelf);
+		Assert.Equal(new[] { "narracion" }, Sonando());
 		Host.Run(2.1f, 0.1f);
 		Assert.True(pagina.segunda.activeSelf && panel.dosSel.activeSelf);
 		Assert.False(pagina.primera.activeSelf);
@@ -200,6 +201,8 @@ public class PagesTests : Escena
 		Assert.True(animator.GetBool("hojaBool"));
 		Reporta(hoja, TrackableBehaviour.Status.NOT_FOUND);
 		Assert.False(anima.hojabool);
+		Host.Frame(0.1f);
+		Assert.False(animator.GetBool("hojaBool"));
 	}
 
 	[Fact]

@@ -42,7 +42,7 @@ public class MouseFollow : MonoBehaviour {
 		// The horizontal offset from the screen centre drives x, and the vertical offset drives z.
 		pos.x = (pos.x - Screen.width/2)/scale;
 		pos.z = (pos.y - Screen.height/2)/scale;
-		pos.y = martyOriginal.y;
+		pos.y = 0;
 
 		if(convertTo == CoordinateSystem.World){
 			pos = camera.ScreenToWorldPoint(pos);

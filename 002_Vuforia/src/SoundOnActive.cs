@@ -16,6 +16,10 @@ public class SoundOnActive : MonoBehaviour
 		{
 			flag=true;
 		}
+		else
+		{
+			flag=false;
+		}
 	}
 	/// <summary>
 	/// A first enable starts the clip from the beginning. Re-enabling while flag is set resumes the

@@ -38,10 +38,14 @@ public class alienanimator : MonoBehaviour {
 			anim.SetTrigger(jumpHash);
 
 		}
-		// Only ever sets the bool to true. Clearing hojabool does not reset the animator.
+		// Follows hojabool, so the animator's bool clears when the page is lost.
 		if(hojabool)
 		{
 			anim.SetBool(hojaHash,true);
+		}
+		else
+		{
+			anim.SetBool(hojaHash,false);
 		}
 		
 		// Reapplied every frame, so a direct carga() call lasts only until the next Update unless

@@ -28,7 +28,7 @@ public class camTEXT : MonoBehaviour {
                   front.deviceName = camera.name;
             }
         }
-        if (front != null)
+        if (!string.IsNullOrEmpty(front.deviceName))
         {
             // The feed is set on both the RawImage and its material.
             imagen.texture =  front;

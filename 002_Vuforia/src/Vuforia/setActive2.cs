@@ -220,6 +220,7 @@ namespace Vuforia
 		}
 		IEnumerator playSoundThenLoad(){
 			Debug.Log ("ENTRAAAA!");
+			audios.Play ();
 			// The AudioSource must have a clip. The wait lasts exactly that clip's length.
 			yield return new WaitForSeconds (audios.clip.length);
 			Debug.Log ("SALEEE000!");
